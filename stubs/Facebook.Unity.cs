@@ -87,7 +87,7 @@ namespace Facebook.Unity {
 
 		public static void FeedShare (string toId, Uri link, string linkName, string linkCaption, string linkDescription,
 			Uri picture, string mediaSource, FacebookDelegate<IShareResult> callback) {
-			Console.WriteLine ("Post: " + linkName + " | " + linkCaption + " | " + linkDescription + " | " + picture);
+			Console.WriteLine ("Post: " + link + " | " + linkName + " | " + linkCaption + " | " + linkDescription + " | " + picture);
 			callback (new Result { RawResult = "posted" });
 		}
 	}

@@ -96,6 +96,10 @@ namespace UnityEngine {
 		public void LoadImageIntoTexture (Texture2D tex) {
 			tex.name = texture.name;
 		}
+
+		// Nothing was downloaded, so there is no buffer to release.
+		public void Dispose () {
+		}
 	}
 
 	public struct Rect {

@@ -186,7 +186,7 @@ public class MiFacebook : MonoBehaviour
 		}
 		print ("Publicar");
 		FB.FeedShare(
-			feedTo, null, feedTitle, texto, descripcion,
+			feedTo, new System.Uri(feedLink), feedTitle, texto, descripcion,
 			new System.Uri(feedImage), feedMediaSource,  HandleFacebookDelegate
 		);
 

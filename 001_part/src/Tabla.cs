@@ -40,6 +40,7 @@ public class Tabla : MonoBehaviour {
 			renderer.sprite = sprite;
 			www.LoadImageIntoTexture (spritex.sprite.texture);
 			//LoadImageIntoTexture is a WWW method that can convert downloaded data to Texture.
+			www.Dispose ();
 		}
     }
 
