@@ -32,12 +32,9 @@ public class Tabla : MonoBehaviour {
 			WWW www = new WWW (url);
 			//WWW represents a class which can be used to download assets
 			yield return www;
-			SpriteRenderer renderer = spritex;
-			Sprite sprite = new Sprite ();
 			// Only the 40x40 pixel square at the texture's bottom-left is used, centred, at 100
 			// pixels per unit.
-			sprite = Sprite.Create (www.texture, new Rect (0, 0, 40, 40), new Vector2 (0.5f, 0.5f), 100);
-			renderer.sprite = sprite;
+			spritex.sprite = Sprite.Create (www.texture, new Rect (0, 0, 40, 40), new Vector2 (0.5f, 0.5f), 100);
 			www.LoadImageIntoTexture (spritex.sprite.texture);
 			//LoadImageIntoTexture is a WWW method that can convert downloaded data to Texture.
 			www.Dispose ();
