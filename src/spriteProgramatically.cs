@@ -52,12 +52,12 @@ using UnityEngine;
 		else if(transform.tag == "map"){	
 			// Ratios in (1, 1.1] use 0.88 and ratios above 1.1 use 0.8, each with a downward
 			// shift. At 1.0 or below, the computed value stays.
-			if (!(ajuste<=1) && !(ajuste>1.1f)) {
+			if (ajuste>1 && ajuste<=1.1f) {
 				ajuste = 0.88f;
 				// Assigning a Vector2 sets the position's z to 0.
 				gameObject.transform.position=new Vector2 (transform.position.x, transform.position.y-0.23f);
 			}
-			else if (!(ajuste<=1)) {
+			else if (ajuste>1) {
 				ajuste = 0.8f;
 				gameObject.transform.position=new Vector2 (transform.position.x, transform.position.y-0.35f);
 			}
